@@ -2,12 +2,40 @@ using System;
 using Microsoft.VisualBasic.CompilerServices;
 using Microsoft.VisualBasic;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace MEMORIALGERAL
 {
     public partial class FormMEMORIALGERAL : System.Windows.Forms.Form
     {
+        // ============== lists that Load fills
+        public string[] XLPONTO = new string[5];
+        public string[] XLSITUA = new string[6], XLSITUAX = new string[6];
+        public string[] XLCONFRO = new string[5], XLCONFROX = new string[5];
+        public string[] XLDATUM = new string[4];
+        public string[] XLMC = new string[8];
+        public string[] XLESC = new string[20];
+        public string[] XLFOR = new string[6];
+        public string[] XLNCDA = new string[6], XLNCDD = new string[5], XLNCDC = new string[7], XLNCDG = new string[7];
+        public string[] XLMODMEM = new string[53];
+        // ==============
+        public bool XFLAGVERIFICA;
+        public int IDATUM;
+        public string XDATUM;
+        // Font name handed on by the opener; Load shows it in ComboBox12.
+        public string VSXNFONTE = "Arial";
+        public int VIXTIPO;
+        // The boundary's points and their E and N; the last one repeats the first.
+        public string[] XPONTO;
+        public double[] XPONTOE, XPONTON;
+        public int XNPT;
+        // The point selected in LBPONTOS.
+        public int ILBP;
+        // Decimal places: seconds of the azimuth, distances, coordinates, geographic coordinates.
+        public int NCDA, NCDD, NCDC, NCDG;
+        public ControlPlaces[] CtrlPos;
+
         // ==============
         private void FormMEMORIAL_Load(object sender, System.EventArgs e)
         {
@@ -19,6 +47,7 @@ namespace MEMORIALGERAL
             XLPONTO[2] = "V-Vertice";
             XLPONTO[3] = "O-Paralelo";
             XLPONTO[4] = "R-Registro";
+            ComboBox1.Items.AddRange(XLPONTO);
             // =======================
             XLSITUA[0] = "Estrada";
             XLSITUA[1] = "Corrego";
@@ -26,6 +55,7 @@ namespace MEMORIALGERAL
             XLSITUA[3] = "Propriedade";
             XLSITUA[4] = "Propriedade e Propriedade";
             XLSITUA[5] = "Outros";
+            ComboBox2.Items.AddRange(XLSITUA);
             // =======================
             XLSITUAX[0] = " no limite da faixa de domínio da Estrada XXXX, que liga XXXX e YYYYY ";
             XLSITUAX[1] = " na margem esquerda do Córrego XXXX ";
@@ -372,6 +402,94 @@ namespace MEMORIALGERAL
         private void ComboBox14_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             NCDG = ComboBox14.SelectedIndex;
+        }
+
+        // ==============
+        // One line a point: its name, E and N and, towards the next point, azimuth and distance.
+        public void LBPONTOS_ATUALIZA()
+        {
+            LBPONTOS.Items.Clear();
+            for (int i = 0; i < XNPT; i++)
+            {
+                string XS = XPONTO[i] + "  E " + XFORMATA(XPONTOE[i], NCDC) + "  N " + XFORMATA(XPONTON[i], NCDC);
+                if (i < XNPT - 1)
+                    XS = XS + "  Az " + XAZIMUTE(i) + "  D " + XFORMATA(XDISTANCIA(i), NCDD);
+                LBPONTOS.Items.Add(XS);
+            }
+            if (ILBP < XNPT)
+                LBPONTOS.SelectedIndex = ILBP;
+        }
+
+        // Azimuth from point i to the next, with NCDA decimals of the seconds; NCDA = -1 gives
+        // degrees and minutes, the seconds rounded into the minutes.
+        private string XAZIMUTE(int i)
+        {
+            double AZ = Math.Atan2(XPONTOE[i + 1] - XPONTOE[i], XPONTON[i + 1] - XPONTON[i]) * 180 / Math.PI;
+            if (AZ < 0)
+                AZ = AZ + 360;
+            if (NCDA < 0)
+            {
+                long M = (long)Math.Round(AZ * 60);
+                return (M / 60 % 360) + "°" + (M % 60).ToString("00") + "'";
+            }
+            long P = (long)Math.Pow(10, NCDA);
+            long U = (long)Math.Round(AZ * 3600 * P);
+            return (U / (3600 * P) % 360) + "°" + (U / (60 * P) % 60).ToString("00") + "'"
+                + XFORMATA((double)(U % (60 * P)) / P, NCDA).PadLeft(NCDA > 0 ? NCDA + 3 : 2, '0') + "\"";
+        }
+
+        private double XDISTANCIA(int i)
+        {
+            double DE = XPONTOE[i + 1] - XPONTOE[i];
+            double DN = XPONTON[i + 1] - XPONTON[i];
+            return Math.Sqrt(DE * DE + DN * DN);
+        }
+
+        private static string XFORMATA(double V, int N)
+        {
+            return V.ToString("F" + N, CultureInfo.InvariantCulture);
+        }
+
+        private void LBPONTOS_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            // The list is empty for a moment while LBPONTOS_ATUALIZA fills it again.
+            if (LBPONTOS.SelectedIndex < 0)
+                return;
+            ILBP = LBPONTOS.SelectedIndex;
+            TXTPONTO.Text = XPONTO[ILBP];
+        }
+
+        // ==============
+        public void SUB_PERIMETRO()
+        {
+            double XP = 0;
+            for (int i = 0; i < XNPT - 1; i++)
+                XP = XP + XDISTANCIA(i);
+            TXTPERIMETRO.Text = XFORMATA(XP, NCDD);
+        }
+
+        // ==============
+        // The combos whose texts are kept between sessions, each under its own name.
+        private ComboBox[] XCOMBOSVAR()
+        {
+            return new[] { ComboBox3, ComboBox4, ComboBox5, ComboBox6, ComboBox7, ComboBox8, ComboBox9, ComboBox10, ComboBox11, ComboBox12, ComboBox14 };
+        }
+
+        public void SUB_MEMORIAL_LE_VAR()
+        {
+            foreach (ComboBox C in XCOMBOSVAR())
+                C.Text = Interaction.GetSetting("MEMORIALGERAL", "VAR", C.Name, C.Text);
+        }
+
+        public void SUB_MEMORIAL_GRAVA_VAR()
+        {
+            foreach (ComboBox C in XCOMBOSVAR())
+                Interaction.SaveSetting("MEMORIALGERAL", "VAR", C.Name, C.Text);
+        }
+
+        private void FormMEMORIALGERAL_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            SUB_MEMORIAL_GRAVA_VAR();
         }
     }
 }
