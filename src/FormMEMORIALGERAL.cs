@@ -330,9 +330,11 @@ namespace MEMORIALGERAL
         {
             // ===============M-MARCO,P-PONTO,V-VERTICE,O-PARALELO,R-REGISTRO
             string TS = null;
-            // SelectedIndex is -1 when the text is typed rather than picked from the list, and
-            // indexing XLPONTO with it then throws.
+            // SelectedIndex is -1 when the text is typed rather than picked from the list; that
+            // text, like a pick with no points loaded, changes no point.
             var i = ComboBox1.SelectedIndex;
+            if (i < 0 || XNPT == 0)
+                return;
 
             TS = Strings.Mid(XLPONTO[i], 1, 1);
             // The letter prefix keeps the rest of the point name: "V" over "M-12" gives "V-12".
@@ -349,9 +351,11 @@ namespace MEMORIALGERAL
 
         private void ComboBox2_TextChanged(object eventSender, System.EventArgs eventArgs)
         {
-            // SelectedIndex is -1 when no list item matches the typed text, and indexing XLSITUAX
-            // then throws.
+            // SelectedIndex is -1 when no list item matches the typed text, which keeps the
+            // situation text as it is.
             var i = ComboBox2.SelectedIndex;
+            if (i < 0)
+                return;
             // Picking a situation replaces the whole TXTSITUACAO text with its template; XLSITUAX
             // must keep the same order and length as XLSITUA, since one index is used for both.
             TXTSITUACAO.Text = XLSITUAX[i];

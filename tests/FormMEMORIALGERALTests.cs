@@ -60,8 +60,12 @@ public class FormMEMORIALGERALTests
     [Fact]
     public void PointType_RewritesTheFirstLetterOfTheClosedPoint()
     {
+        // Typed text, and a pick with no points loaded, change no point.
+        C<ComboBox>(Abre(), "ComboBox1").SelectedIndex = 2;
         var F = Abre("pontos.txt");
         C<ListBox>(F, "LBPONTOS").SelectedIndex = 0;
+        C<ComboBox>(F, "ComboBox1").Text = "V";
+        Assert.Equal("M-01", F.XPONTO[0]);
         C<ComboBox>(F, "ComboBox1").SelectedIndex = 2;
         Assert.Equal("V-01", F.XPONTO[0]);
         Assert.Equal("V-01", F.XPONTO[F.XNPT - 1]);
@@ -73,6 +77,8 @@ public class FormMEMORIALGERALTests
     public void Situation_ShowsItsTemplate()
     {
         var F = Abre();
+        C<ComboBox>(F, "ComboBox2").Text = "Faz";
+        Assert.Equal("", C<TextBox>(F, "TXTSITUACAO").Text);
         C<ComboBox>(F, "ComboBox2").SelectedIndex = 2;
         Assert.Equal(" na divisa da Fazenda XXXX, código do imovel ZZZ ", C<TextBox>(F, "TXTSITUACAO").Text);
     }
