@@ -329,14 +329,13 @@ namespace MEMORIALGERAL
         private void ComboBox1_TextChanged(object eventSender, System.EventArgs eventArgs)
         {
             // ===============M-MARCO,P-PONTO,V-VERTICE,O-PARALELO,R-REGISTRO
-            string TS = null;
             // SelectedIndex is -1 when the text is typed rather than picked from the list; that
             // text, like a pick with no points loaded, changes no point.
             var i = ComboBox1.SelectedIndex;
             if (i < 0 || XNPT == 0)
                 return;
 
-            TS = Strings.Mid(XLPONTO[i], 1, 1);
+            string TS = Strings.Mid(XLPONTO[i], 1, 1);
             // The letter prefix keeps the rest of the point name: "V" over "M-12" gives "V-12".
             // Only the first character of the list entry is used, so each XLPONTO entry must start
             // with its code letter.
