@@ -52,7 +52,7 @@ namespace MEMORIALGERAL
             this.ComboBox11.SelectedIndexChanged += new System.EventHandler(this.ComboBox11_SelectedIndexChanged);
             this.ComboBox14.SelectedIndexChanged += new System.EventHandler(this.ComboBox14_SelectedIndexChanged);
             this.LBPONTOS.SelectedIndexChanged += new System.EventHandler(this.LBPONTOS_SelectedIndexChanged);
-            this.Load += new System.EventHandler(this.FormMEMORIAL_Load);
+            this.Load += new System.EventHandler(this.FormMEMORIALGERAL_Load);
             this.FormClosing += new FormClosingEventHandler(this.FormMEMORIALGERAL_FormClosing);
             // ==============
             this.ClientSize = new Size(830, 476);

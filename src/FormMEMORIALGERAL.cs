@@ -37,7 +37,7 @@ namespace MEMORIALGERAL
         public ControlPlaces[] CtrlPos;
 
         // ==============
-        private void FormMEMORIAL_Load(object sender, System.EventArgs e)
+        private void FormMEMORIALGERAL_Load(object sender, System.EventArgs e)
         {
             // =============================================
             XFLAGVERIFICA = true;
